@@ -498,9 +498,8 @@ public class GameMaster : MonoBehaviour
         foreach (AudioSource audioS in allAudioSources2)
         {
 
-            // All sources stay muted after the revive. Nothing here unmutes them when play
-            // resumes.
-            audioS.mute = true;
+            // The revived game goes on with its sound.
+            audioS.mute = false;
         }
 
         Time.timeScale = 1;

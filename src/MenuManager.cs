@@ -32,9 +32,8 @@ public class MenuManager : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // GetKey stays true while the key is held, so the exit steps below can run on every frame
-        // of the press.
-        if (CF2Input.GetKey(KeyCode.Escape)) 
+        // GetKeyDown is true only on the frame the key goes down, so one press asks once.
+        if (CF2Input.GetKeyDown(KeyCode.Escape)) 
         {
             // Back does nothing while any sub-panel is open, so only the bare main menu leads to
             // exit.

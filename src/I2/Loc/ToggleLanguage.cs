@@ -21,6 +21,7 @@ namespace I2.Loc
                 index = 0;
             else
                 index = (index + 1) % AllowedLanguages.Count;
+            LocalizationManager.CurrentLanguage = AllowedLanguages[index];
 
             Invoke("test", 3);
         }
