@@ -6,11 +6,17 @@ using Xunit;
 // The engine stand-in holds static state, so the tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public abstract class GameTest
+public abstract class GameTest : IDisposable
 {
     protected GameTest()
     {
         Host.Reset();
+    }
+
+    // No script may throw in a test's frames.
+    public void Dispose()
+    {
+        Assert.Empty(Host.Exceptions);
     }
 
     protected static WFSDKMgr Sdk { get { return WFSDKMgr.Instance; } }
