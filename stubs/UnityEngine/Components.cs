@@ -79,7 +79,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Transform transform { get; internal set; }
-        public float distance { get; internal set; }
     }
 
     public static class Physics
@@ -101,7 +100,7 @@ namespace UnityEngine
                 if (distance < 0 || distance > best) continue;
                 best = distance;
                 hit = true;
-                hitInfo = new RaycastHit { transform = sphere.transform, distance = distance };
+                hitInfo = new RaycastHit { transform = sphere.transform };
             }
             return hit;
         }
@@ -117,7 +116,7 @@ namespace UnityEngine
 
 namespace UnityEngine.SceneManagement
 {
-    public enum LoadSceneMode { Single = 0, Additive = 1 }
+    public enum LoadSceneMode { Single = 0 }
 
     public struct Scene
     {
