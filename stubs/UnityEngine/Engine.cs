@@ -44,11 +44,10 @@ namespace UnityEngine
         // Calls a message by name, whatever its access; an exception is logged and play goes on.
         internal static bool Send(MonoBehaviour mb, string name, object value = null)
         {
-            MethodInfo m = value != null ? Method(mb.GetType(), name, 1) : null;
-            object[] args = m != null ? new[] { value } : null;
-            m = m ?? Method(mb.GetType(), name, 0) ?? Method(mb.GetType(), name, 1);
+            Type type = mb.GetType();
+            MethodInfo m = (value != null ? Method(type, name, 1) : null) ?? Method(type, name, 0) ?? Method(type, name, 1);
             if (m == null) return false;
-            if (args == null && m.GetParameters().Length == 1) args = new object[] { null };
+            object[] args = m.GetParameters().Length == 1 ? new[] { value } : null;
             try
             {
                 m.Invoke(mb, args);
