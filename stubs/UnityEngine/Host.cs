@@ -44,7 +44,6 @@ namespace UnityEngine
         {
             foreach (GameObject go in Engine.objects.Where(o => o.transform.parent == null).ToList())
                 Engine.Destroy(go);
-            Engine.objects.Clear();
             Engine.invokes.Clear();
             Engine.routines.Clear();
             Engine.scenes.Clear();
