@@ -230,7 +230,7 @@ public class GameMaster : MonoBehaviour
         // Game over needs at least one enemy left, so if the last enemy dies on the frame time
         // runs out, the level-complete branch can still win. Health at or below 5.1 counts as
         // dead.
-        if ((health < 5.1f || (TimeLeft < 0)) && (totalEnemy > 0))
+        if ((health <= 5.1f || (TimeLeft < 0)) && (totalEnemy > 0))
         {
             PanelName = "GameOverPanel";
         }
@@ -256,7 +256,7 @@ public class GameMaster : MonoBehaviour
                     // Example: 125.4 seconds shows "02:05". A negative TimeLeft yields a negative
                     // minute value before game over takes effect.
                     float minutes = Mathf.Floor(TimeLeft / 60);
-                    float seconds = TimeLeft % 60;
+                    float seconds = Mathf.Floor(TimeLeft % 60);
                     TimerTex.text = string.Format("{0:00}:{1:00}", minutes, seconds);
 
                     enemyLeft.text = totalEnemy.ToString();

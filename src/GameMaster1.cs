@@ -72,7 +72,7 @@ public class GameMaster1 : MonoBehaviour
                 TimeLeft -= Time.deltaTime;
                 float minutes = Mathf.Floor(TimeLeft / 60);
 
-                float seconds = TimeLeft % 60;
+                float seconds = Mathf.Floor(TimeLeft % 60);
                 TimerTex.text = string.Format("{0:00}:{1:00}", minutes, seconds);
                 damageText.text = damage.ToString();
 

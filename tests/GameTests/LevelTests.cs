@@ -126,13 +126,16 @@ public class LevelTests : GameTest
         Assert.Equal("37", gm.HealthText.text);
         Assert.Equal("02:05", gm.TimerTex.text);
         Assert.Equal("2", gm.enemyLeft.text);
+        gm.TimeLeft = 59.75f + Time.deltaTime;
+        Host.Step();
+        Assert.Equal("00:59", gm.TimerTex.text);
     }
 
     [Fact]
     public void LosingWithEnemiesLeftBringsGameOver()
     {
         GameMaster gm = Level("modernDay", 1);
-        gm.PlayerHealth.hitPoints = 5;
+        gm.PlayerHealth.hitPoints = 5.1f;
         Host.Step();
         Assert.True(gm.GameOverPanel.activeSelf);
         Assert.Equal(new[] { "游戏结束", "点击重新开始游戏", "重新开始" }, new[] { "Image/Text", "Image/Text (1)", "Panel/Restart/Text" }.Select(p => Caption(gm.GameOverPanel.transform, p)));
@@ -384,7 +387,7 @@ public class LevelTests : GameTest
             gm.scoreText = Scenes.Label("Score", null);
         }, "MainMenu");
         Host.Step();
-        Assert.Equal(new[] { "16:40", "100", "加载中..." }, new[] { gm.TimerTex.text, gm.damageText.text, Caption(gm.LoadingSplash.transform, "Text") });
+        Assert.Equal(new[] { "16:39", "100", "加载中..." }, new[] { gm.TimerTex.text, gm.damageText.text, Caption(gm.LoadingSplash.transform, "Text") });
         Assert.False(gm.LoadingSplash.activeSelf);
         AudioSource music = gm.GetComponent<AudioSource>();
 
