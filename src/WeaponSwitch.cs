@@ -79,7 +79,7 @@ public class WeaponSwitch : MonoBehaviour {
         // The base key "currentWeapon" is written by Play; before it exists the first modern and
         // first ancient weapons are marked as owned.
         if (!PlayerPrefs.HasKey("currentWeapon")) {
-            PlayerPrefs.SetInt("currentWeapon" + current.ToString(), 1);
+            PlayerPrefs.SetInt("currentWeapon0", 1);
             PlayerPrefs.SetInt("currentWeapon" + ancientCurrent.ToString(), 1);
         }
         Debug.Log(PlayerPrefs.GetInt("currentWeapon"));

@@ -91,6 +91,7 @@ public class ShowroomTests : GameTest
     {
         WeaponSwitch ws = Showroom("ancient");
         Assert.Equal(9, ws.current);
+        Assert.True(PlayerPrefs.HasKey("currentWeapon0") && PlayerPrefs.HasKey("currentWeapon9"));
         Assert.True(ws.ancientModeText.gameObject.activeSelf);
         Assert.Null(ws.loadingSplash.GetComponent<ChinesLoadSplash>());
     }
