@@ -63,8 +63,6 @@ public static class Scenes
         GameObject setting = Make("Setting", null, false);
         foreach (string caption in new[] { "SETTING", "SOUND", "MUSIC", "BACK" })
             Label(caption, setting, caption);
-        MenuManager menu = Add<MenuManager>("MenuManager");
-        menu.setting = setting;
 
         MusicManager music = Add<MusicManager>("MusicManager");
         AudioSource source = music.gameObject.AddComponent<AudioSource>();
@@ -73,6 +71,10 @@ public static class Scenes
         music.SoundOff = Make("SoundOff", music.gameObject);
         music.MusicOn = Make("MusicOn", music.gameObject);
         music.MusicOff = Make("MusicOff", music.gameObject);
+
+        // MusicManager comes first, so the music plays before MenuManager applies the saved switches.
+        MenuManager menu = Add<MenuManager>("MenuManager");
+        menu.setting = setting;
     }
 
     // The mode screen that DealGameMode sets up when it opens.

@@ -181,16 +181,21 @@ public class MenuTests : GameTest
     [Fact]
     public void MenuMusicStartFollowsTheSavedSwitches()
     {
+        PlayerPrefs.SetString("MusicOn", "False");
         Menu();
-        AudioSource music = Object.FindObjectOfType<MusicManager>().GetComponent<AudioSource>();
-        AudioSource shot = Scenes.Add<AudioSource>("Shot");
+        MusicManager manager = Object.FindObjectOfType<MusicManager>();
+        Assert.False(manager.GetComponent<AudioSource>().isPlaying);
+        Assert.True(manager.MusicOff.activeSelf);
+
+        Host.Reset();
         PlayerPrefs.SetString("SoundOn", "False");
-        Object.FindObjectOfType<MenuManager>().InitMusic();
+        AudioSource shot = null;
+        Host.AddScene("MainMenu", () => { Scenes.MainMenu(); shot = Scenes.Add<AudioSource>("Shot"); });
+        Host.LoadFirstScene();
+        Host.Step();
+        AudioSource music = Object.FindObjectOfType<MusicManager>().GetComponent<AudioSource>();
         Assert.True(music.isPlaying && music.enabled);
         Assert.False(shot.enabled);
-        PlayerPrefs.SetString("MusicOn", "False");
-        Object.FindObjectOfType<MenuManager>().InitMusic();
-        Assert.False(music.isPlaying);
     }
 
     [Fact]
