@@ -212,12 +212,12 @@ namespace UnityEngine
             else Debug.Log("Scene '" + name + "' couldn't be loaded because it has not been added to the build settings");
         }
 
-        // Everything not kept by DontDestroyOnLoad goes, then the scene's builder runs, then its
-        // objects get Awake and OnEnable.
+        // Everything not kept by DontDestroyOnLoad or DontSave goes, then the scene's builder runs,
+        // then its objects get Awake and OnEnable.
         internal static void Load(int index)
         {
             pending = -1;
-            foreach (GameObject go in objects.Where(o => o.transform.up == null && !o.keep).ToList())
+            foreach (GameObject go in objects.Where(o => o.transform.up == null && !o.keep && (o.hideFlags & HideFlags.DontSave) == 0).ToList())
                 Destroy(go);
             current = index;
             int before = objects.Count;

@@ -105,7 +105,7 @@ namespace UnityEngine
     public enum SendMessageOptions { RequireReceiver = 0, DontRequireReceiver = 1 }
 
     [Flags]
-    public enum HideFlags { None = 0, HideAndDontSave = 61 }
+    public enum HideFlags { None = 0, DontSave = 52, HideAndDontSave = 61 }
 
     public abstract class PropertyAttribute : Attribute
     {

@@ -173,12 +173,13 @@ public class ChoiceTests : GameTest
         Host.LoadFirstScene();
         bool done = false;
         I2.CoroutineManager.Start(After(1, () => done = true));
+        I2.Loc.CoroutineManager host = I2.Loc.CoroutineManager.pInstance;
         Application.LoadLevel("B");
         Host.Step();
         Assert.Equal("B", Scene);
         Host.Run(1.1f);
         Assert.True(done);
-        Assert.Same(I2.Loc.CoroutineManager.pInstance, I2.Loc.CoroutineManager.pInstance);
+        Assert.Same(host, I2.Loc.CoroutineManager.pInstance);
 
         GameObject splash = Scenes.Make("Splash");
         Text text = Scenes.Label("Text", splash);
