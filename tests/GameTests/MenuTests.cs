@@ -190,8 +190,7 @@ public class MenuTests : GameTest
         Host.Reset();
         PlayerPrefs.SetString("SoundOn", "False");
         AudioSource shot = null;
-        Host.AddScene("MainMenu", () => { Scenes.MainMenu(); shot = Scenes.Add<AudioSource>("Shot"); });
-        Host.LoadFirstScene();
+        Play(() => { Scenes.MainMenu(); shot = Scenes.Add<AudioSource>("Shot"); });
         Host.Step();
         AudioSource music = Object.FindObjectOfType<MusicManager>().GetComponent<AudioSource>();
         Assert.True(music.isPlaying && music.enabled);
