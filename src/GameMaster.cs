@@ -305,13 +305,12 @@ public class GameMaster : MonoBehaviour
                 {
                     togle = false;
                 }
-                // Every frame on this panel, the next level in each of the three modes is
-                // unlocked, whichever mode was played. The key suffix is index + 2 because the
-                // index is the zero-based current level. For example, day level 1 (index 0) writes
-                // "MMLD2".
+                // Every frame on this panel, the next level of the mode that was played is
+                // unlocked. The key suffix is index + 2 because the index is the zero-based
+                // current level. For example, day level 1 (index 0) writes "MMLD2".
                 for (int i = 0; i < enemyLevels.Length; i++)
                 {
-                    if (i == modrenLevelDay)
+                    if (i == modrenLevelDay && PlayerPrefs.GetString("mode") == "modernDay")
                     {
                         PlayerPrefs.SetInt("MMLD" + (i + 2), 1);
                         if (PlayerPrefs.GetString("mode") == "modernDay")
@@ -328,7 +327,7 @@ public class GameMaster : MonoBehaviour
 
                 for (int i = 0; i < enemyLevels.Length; i++)
                 {
-                    if (i == modernLevelNight)
+                    if (i == modernLevelNight && PlayerPrefs.GetString("mode") == "modernNight")
                     {
                         PlayerPrefs.SetInt("MMLN" + (i + 2), 1);
                         if (PlayerPrefs.GetString("mode") == "modernNight")
@@ -344,7 +343,7 @@ public class GameMaster : MonoBehaviour
 
                 for (int i = 0; i < enemyLevels.Length; i++)
                 {
-                    if (i == ancientLevel)
+                    if (i == ancientLevel && PlayerPrefs.GetString("mode") == "ancient")
                     {
                         PlayerPrefs.SetInt("AL" + (i + 2), 1);
                         if (PlayerPrefs.GetString("mode") == "ancient")
@@ -503,8 +502,13 @@ public class GameMaster : MonoBehaviour
         }
 
         Time.timeScale = 1;
-        // The player is moved back to the start point, but TimeLeft is not reset. If time had run
-        // out, the game-over condition fires again on the next frame while enemies remain.
+        // If time had run out, it starts again from the level's limit, so game over does not fire
+        // again on the next frame while enemies remain.
+        if (TimeLeft < 0)
+        {
+            TimeLeft = 500;
+            ResetTimeCount();
+        }
         PlayerHealth.transform.position = StartPoint.transform.position;
 
         if (GameOverPanel.activeSelf)

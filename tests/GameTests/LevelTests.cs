@@ -173,7 +173,7 @@ public class LevelTests : GameTest
         Assert.Equal(new[] { "关卡胜利", "狩猎结束", "重新开始", "下一关", "前往商店" }, new[] { "Image/Text (1)", "Image/Text", "Panel/Restart/Again", "Panel/Restart/Next", "Panel/Gun/Text" }.Select(p => Caption(win, p)));
         Assert.False(win.Find("RewardedVideo (2)").gameObject.activeSelf);
         Assert.Contains("2,15,1", Sdk.Reports);
-        Assert.Equal(new[] { 1, 1, 1 }, new[] { "MMLD3", "MMLN3", "AL3" }.Select(k => PlayerPrefs.GetInt(k)));
+        Assert.Equal(new[] { 1, 0, 0 }, new[] { "MMLD3", "MMLN3", "AL3" }.Select(k => PlayerPrefs.GetInt(k)));
     }
 
     [Fact]
@@ -251,6 +251,12 @@ public class LevelTests : GameTest
         Assert.True(gm.GamePlayPanel.activeSelf);
         Assert.Equal(1f, Time.timeScale);
         Assert.All(Sources, s => Assert.False(s.mute));
+
+        gm.TimeLeft = -1;
+        Host.Step();
+        gm.GameOverResume();
+        Host.Step();
+        Assert.True(gm.GamePlayPanel.activeSelf);
     }
 
     [Fact]
