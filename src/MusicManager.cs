@@ -13,8 +13,9 @@ public class MusicManager : MonoBehaviour {
     void Start() {
         Debug.Log("MusicManager   start ------------------"+gameObject.name);
 
-        // Music starts on every load; the stored "MusicOn" flag does not stop this call.
-        GetComponent<AudioSource>().Play();
+        // Music starts on load unless the stored "MusicOn" flag is "False".
+        if (PlayerPrefs.GetString("MusicOn") != "False")
+            GetComponent<AudioSource>().Play();
         // A missing or unknown value is written back as "True", so after Start each key holds
         // exactly "True" or "False".
         if (PlayerPrefs.GetString("MusicOn", "True") == "False") {
@@ -84,7 +85,8 @@ public class MusicManager : MonoBehaviour {
         }
     }
     /// <summary>
-    /// Flips "MusicOn": turning off pauses every playing source, turning on plays only looped ones.
+    /// Flips "MusicOn": turning off pauses every playing source, turning on enables and plays only
+    /// looped ones, which the sound switch may have disabled while paused.
     /// </summary>
     public void MusicOnOff() {
         Debug.Log("MusicOnOff-----------------" + PlayerPrefs.GetString("MusicOn"));
@@ -107,6 +109,7 @@ public class MusicManager : MonoBehaviour {
             AudioSource[] allAudioSources = FindObjectsOfType<AudioSource>();
             for (int i = 0; i < allAudioSources.Length; i++) {
                 if (allAudioSources[i].loop) {
+                    allAudioSources[i].enabled = true;
                     allAudioSources[i].Play();
                 }
             }

@@ -10,7 +10,7 @@ namespace UnityEngine
         public bool mute, loop;
         public bool isPlaying { get; private set; }
 
-        public void Play() { isPlaying = true; }
+        public void Play() { if (enabled) isPlaying = true; }
         public void Stop() { isPlaying = false; }
         public void Pause() { isPlaying = false; }
     }

@@ -176,6 +176,11 @@ public class MenuTests : GameTest
         manager.MusicOnOff();
         Assert.True(music.isPlaying);
         Assert.False(shot.isPlaying);
+
+        manager.MusicOnOff();
+        manager.SoundOnOff();
+        manager.MusicOnOff();
+        Assert.True(music.isPlaying);
     }
 
     [Fact]
