@@ -53,6 +53,8 @@ public class WholeGameManager : MonoBehaviour {
         TPSPanel.gameObject.SetActive(false);
     }
     public void FPSMode() {
+        // A pending move from TPSMode would otherwise put this player off the map.
+        StopAllCoroutines();
         if (vehicle.gameObject.activeSelf) {
             vehicle.gameObject.SetActive(false);
             VehicleCam.gameObject.SetActive(false);

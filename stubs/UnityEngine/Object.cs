@@ -203,6 +203,11 @@ namespace UnityEngine
             return Engine.Run(this, (IEnumerator)Engine.Method(GetType(), methodName, 0).Invoke(this, null));
         }
 
+        public void StopAllCoroutines()
+        {
+            Engine.routines.RemoveAll(r => r.owner == this);
+        }
+
         public void Invoke(string methodName, float time)
         {
             Engine.invokes.Add(new Engine.Call { owner = this, method = methodName, at = Engine.clock + time });
