@@ -310,11 +310,11 @@ public class GameMaster : MonoBehaviour
                 // current level. For example, day level 1 (index 0) writes "MMLD2".
                 for (int i = 0; i < enemyLevels.Length; i++)
                 {
-                    if (i == modrenLevelDay && PlayerPrefs.GetString("mode") == "modernDay")
+                    if (i == modrenLevelDay)
                     {
-                        PlayerPrefs.SetInt("MMLD" + (i + 2), 1);
                         if (PlayerPrefs.GetString("mode") == "modernDay")
                         {
+                            PlayerPrefs.SetInt("MMLD" + (i + 2), 1);
                             if (togleAchievement)
                             {
                                 
@@ -327,11 +327,11 @@ public class GameMaster : MonoBehaviour
 
                 for (int i = 0; i < enemyLevels.Length; i++)
                 {
-                    if (i == modernLevelNight && PlayerPrefs.GetString("mode") == "modernNight")
+                    if (i == modernLevelNight)
                     {
-                        PlayerPrefs.SetInt("MMLN" + (i + 2), 1);
                         if (PlayerPrefs.GetString("mode") == "modernNight")
                         {
+                            PlayerPrefs.SetInt("MMLN" + (i + 2), 1);
                             if (togleAchievement)
                             {
                                
@@ -343,11 +343,11 @@ public class GameMaster : MonoBehaviour
 
                 for (int i = 0; i < enemyLevels.Length; i++)
                 {
-                    if (i == ancientLevel && PlayerPrefs.GetString("mode") == "ancient")
+                    if (i == ancientLevel)
                     {
-                        PlayerPrefs.SetInt("AL" + (i + 2), 1);
                         if (PlayerPrefs.GetString("mode") == "ancient")
                         {
+                            PlayerPrefs.SetInt("AL" + (i + 2), 1);
                             if (togleAchievement)
                             {
                                 

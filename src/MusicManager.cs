@@ -13,15 +13,13 @@ public class MusicManager : MonoBehaviour {
     void Start() {
         Debug.Log("MusicManager   start ------------------"+gameObject.name);
 
-        // Music starts on load unless the stored "MusicOn" flag is "False".
-        if (PlayerPrefs.GetString("MusicOn") != "False")
-            GetComponent<AudioSource>().Play();
         // A missing or unknown value is written back as "True", so after Start each key holds
-        // exactly "True" or "False".
+        // exactly "True" or "False". Music starts on load unless the stored "MusicOn" is "False".
         if (PlayerPrefs.GetString("MusicOn", "True") == "False") {
             PlayerPrefs.SetString("MusicOn", "False");
             PlayerPrefs.Save();
         } else {
+            GetComponent<AudioSource>().Play();
             PlayerPrefs.SetString("MusicOn", "True");
             PlayerPrefs.Save();
         }
