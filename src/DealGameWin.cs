@@ -92,10 +92,10 @@ public class DealGameWin : MonoBehaviour
             State.gameObject.GetComponent<Text>().text = "关卡胜利";
         }
 
-        Transform Message_ = this.gameObject.transform.Find("Image/Text");
-        if (Message_)
+        Transform Message = this.gameObject.transform.Find("Image/Text");
+        if (Message)
         {
-            Message_.gameObject.GetComponent<Text>().text = "狩猎结束";
+            Message.gameObject.GetComponent<Text>().text = "狩猎结束";
         }
 
     }
@@ -110,6 +110,6 @@ public class DealGameWin : MonoBehaviour
     {
 
         // Runs on every enable, so showing the screen again requests another ad.
-        WFSDKMgr.Instance.ShowNoRewardGG(2, 10 + 5, 1);
+        WFSDKMgr.Instance.ShowNoRewardGG(2, 15, 1);
     }
 }
