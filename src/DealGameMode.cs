@@ -44,12 +44,9 @@ public class DealGameMode : MonoBehaviour
         // Keeps the slides' current y and zeroes only x and z.
         var leftLocalPos = gameObject.transform.Find("slides").transform.localPosition;
         gameObject.transform.Find("slides").transform.localPosition = new Vector3(0, leftLocalPos.y, 0);
-        var leftLocalPosRight = gameObject.transform.Find("NEXT").transform.localPosition;
-        // The next and previous arrows are pinned symmetrically at plus and minus 280 on x, so
-        // their old positions are not used.
+        // The next and previous arrows are pinned symmetrically at plus and minus 280 on x.
         gameObject.transform.Find("NEXT").transform.localPosition = new Vector3(280, 0, 0);
 
-        var leftLocalPosLeft = gameObject.transform.Find("PRE").transform.localPosition;
         gameObject.transform.Find("PRE").transform.localPosition = new Vector3(-280, 0, 0);
 
 

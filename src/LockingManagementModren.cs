@@ -18,7 +18,7 @@ public class LockingManagementModren : MonoBehaviour
         togleAchievement = true;
         if (LoadingSplash)
         {
-            LoadingSplash.gameObject.SetActive(false); ;
+            LoadingSplash.gameObject.SetActive(false);
         }        
         // Runs even when LoadingSplash is null and would throw, despite the check just above.
         LoadingSplash.AddComponent<ChinesLoadSplash>();
