@@ -216,17 +216,16 @@ public class GameMaster : MonoBehaviour
 
     void Update()
     {
-        Update222();
+        PauseOnEscape();
         // The enemy count is taken again every frame from objects tagged "Flesh", so destroying or
         // untagging an enemy object is what lowers it.
         totalEnemy = GameObject.FindGameObjectsWithTag("Flesh").Length;
 
         health = PlayerHealth.hitPoints;
-        float HP = PlayerHealth.hitPoints;
         // The fill assumes 100 hit points is full health. For example, 37.5 hit points fills 0.375
         // of the bar and shows "37".
-        healthimage.fillAmount = HP / 100.0f;
-        HealthText.text = (Mathf.Floor(HP)).ToString();
+        healthimage.fillAmount = health / 100.0f;
+        HealthText.text = Mathf.Floor(health).ToString();
         // Game over needs at least one enemy left, so if the last enemy dies on the frame time
         // runs out, the level-complete branch can still win. Health at or below 5.1 counts as
         // dead.
@@ -382,8 +381,8 @@ public class GameMaster : MonoBehaviour
     public void SettingClicked()
     {
         Time.timeScale = 0;
-        AudioSource[] allAudioSources2 = UnityEngine.Object.FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
-        foreach (AudioSource audioS in allAudioSources2)
+        AudioSource[] allAudioSources = UnityEngine.Object.FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
+        foreach (AudioSource audioS in allAudioSources)
         {
 
             audioS.mute = true;
@@ -393,8 +392,8 @@ public class GameMaster : MonoBehaviour
     {
         Time.timeScale = 1;
 
-        AudioSource[] allAudioSources2 = UnityEngine.Object.FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
-        foreach (AudioSource audioS in allAudioSources2)
+        AudioSource[] allAudioSources = UnityEngine.Object.FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
+        foreach (AudioSource audioS in allAudioSources)
         {
 
             audioS.mute = false;
@@ -409,8 +408,8 @@ public class GameMaster : MonoBehaviour
         {
             PanelName = "GamePlayPanel";
         }
-        AudioSource[] allAudioSources2 = UnityEngine.Object.FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
-        foreach (AudioSource audioS in allAudioSources2)
+        AudioSource[] allAudioSources = UnityEngine.Object.FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
+        foreach (AudioSource audioS in allAudioSources)
         {
 
             audioS.mute = false;
@@ -493,8 +492,8 @@ public class GameMaster : MonoBehaviour
         float extraHealth = 100.0f - PlayerHealth.hitPoints;
         PlayerHealth.hitPoints += extraHealth;
 
-        AudioSource[] allAudioSources2 = UnityEngine.Object.FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
-        foreach (AudioSource audioS in allAudioSources2)
+        AudioSource[] allAudioSources = UnityEngine.Object.FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
+        foreach (AudioSource audioS in allAudioSources)
         {
 
             // The revived game goes on with its sound.
@@ -536,7 +535,7 @@ public class GameMaster : MonoBehaviour
     }
 
 
-    private void Update222()
+    private void PauseOnEscape()
     {
         if (Input.GetKeyDown(KeyCode.Escape))
         {
@@ -547,8 +546,8 @@ public class GameMaster : MonoBehaviour
     public void PauserSave()
   {
         PanelName = "PausePanel";
-    AudioSource[] allAudioSources2 = UnityEngine.Object.FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
-        foreach (AudioSource audioS in allAudioSources2)
+    AudioSource[] allAudioSources = UnityEngine.Object.FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
+        foreach (AudioSource audioS in allAudioSources)
         {
 
             audioS.mute = true;
@@ -557,7 +556,7 @@ public class GameMaster : MonoBehaviour
     }
 
 
-    IEnumerator WaitFroWhileTTT()
+    IEnumerator WaitForClickTime()
     {
         yield return new WaitForSeconds(2);
         ClickTime = 2;

@@ -105,8 +105,8 @@ public class GameMaster1 : MonoBehaviour
                 if (togle)
                 {
 
-                    AudioSource[] allAudioSources21 = UnityEngine.Object.FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
-                    foreach (AudioSource audioS in allAudioSources21)
+                    AudioSource[] allAudioSources = UnityEngine.Object.FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
+                    foreach (AudioSource audioS in allAudioSources)
                     {
 
                         audioS.mute = true;
@@ -135,8 +135,8 @@ public class GameMaster1 : MonoBehaviour
                 if (togle)
                 {
 
-                    AudioSource[] allAudioSources2 = UnityEngine.Object.FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
-                    foreach (AudioSource audioS in allAudioSources2)
+                    AudioSource[] allAudioSources = UnityEngine.Object.FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
+                    foreach (AudioSource audioS in allAudioSources)
                     {
 
                         audioS.mute = true;
@@ -163,8 +163,8 @@ public class GameMaster1 : MonoBehaviour
     }
     public void PausedHere()
     {
-        AudioSource[] allAudioSources2 = UnityEngine.Object.FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
-        foreach (AudioSource audioS in allAudioSources2)
+        AudioSource[] allAudioSources = UnityEngine.Object.FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
+        foreach (AudioSource audioS in allAudioSources)
         {
 
             audioS.mute = true;
@@ -175,8 +175,8 @@ public class GameMaster1 : MonoBehaviour
     public void SettingClicked()
     {
         Time.timeScale = 0;
-        AudioSource[] allAudioSources2 = UnityEngine.Object.FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
-        foreach (AudioSource audioS in allAudioSources2)
+        AudioSource[] allAudioSources = UnityEngine.Object.FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
+        foreach (AudioSource audioS in allAudioSources)
         {
 
             audioS.mute = true;
@@ -186,8 +186,8 @@ public class GameMaster1 : MonoBehaviour
     {
         Time.timeScale = 1;
 
-        AudioSource[] allAudioSources2 = UnityEngine.Object.FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
-        foreach (AudioSource audioS in allAudioSources2)
+        AudioSource[] allAudioSources = UnityEngine.Object.FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
+        foreach (AudioSource audioS in allAudioSources)
         {
 
             audioS.mute = false;
@@ -198,8 +198,8 @@ public class GameMaster1 : MonoBehaviour
 
     public void Resume()
     {
-        AudioSource[] allAudioSources2 = UnityEngine.Object.FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
-        foreach (AudioSource audioS in allAudioSources2)
+        AudioSource[] allAudioSources = UnityEngine.Object.FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
+        foreach (AudioSource audioS in allAudioSources)
         {
 
             audioS.mute = false;

@@ -31,11 +31,11 @@ public class Loading : MonoBehaviour
 
     public void DealLoad()
     {
-        GameObject a_Canvas = GameObject.Find("Canvas");
+        GameObject canvas = GameObject.Find("Canvas");
         // Only the "Canvas" child is null-checked; a missing Panel/Text throws.
-        if (a_Canvas)
+        if (canvas)
         {
-            a_Canvas.transform.Find("Panel/Text").gameObject.GetComponent<Text>().text = "加载中...";
+            canvas.transform.Find("Panel/Text").gameObject.GetComponent<Text>().text = "加载中...";
         }
     }
 }

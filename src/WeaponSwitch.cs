@@ -284,10 +284,10 @@ public class WeaponSwitch : MonoBehaviour {
     /// </summary>
     public void SetUnlockTypeState() {
         // Nothing happens when no "Canvas" object or child path is found.
-        GameObject iTouds = GameObject.Find("Canvas");
-        if (iTouds) {
+        GameObject canvas = GameObject.Find("Canvas");
+        if (canvas) {
             Debug.Log("SetUnlockTypeState--------------");
-            Transform buyBtnText = iTouds.transform.Find("Garage/BuyThisVehicle/Buy/Text");
+            Transform buyBtnText = canvas.transform.Find("Garage/BuyThisVehicle/Buy/Text");
             if (buyBtnText) {
                 Debug.Log("111---");
                 GameObject go = GameObject.Instantiate(nameText.gameObject);
@@ -299,7 +299,7 @@ public class WeaponSwitch : MonoBehaviour {
                 go.transform.SetAsLastSibling();
                 buyBtnText.transform.localPosition = new Vector3(10000, 10000, 0);
             }
-            Transform playBtnText = iTouds.transform.Find("Garage/UnlockedPanel/Play/Text");
+            Transform playBtnText = canvas.transform.Find("Garage/UnlockedPanel/Play/Text");
             if (playBtnText) {
                 Debug.Log("222---");
                 GameObject go1 = GameObject.Instantiate(nameText.gameObject);
